@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace Boomlagoon.JSON
+{
+    /// <summary>
+    /// Sends JSON messages to the Unity console as normal or error entries.
+    /// </summary>
+    internal static class JSONLogger
+    {
+        public static void Log(string str)
+        {
+            Debug.Log(str);
+        }
+
+        public static void Error(string str)
+        {
+            Debug.LogError(str);
+        }
+    }
+}

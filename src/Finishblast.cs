@@ -1,0 +1,102 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+public class Finishblast : MonoBehaviour
+{
+    private GameObject blasteffect;
+    public Transform blastobj;
+    public Transform blastobj2;
+    public static bool isfinished;
+    private GameObject Targetobject;
+
+    /// <summary>
+    /// Only the front wheel can finish the level, and only if there has been no crash. After that,
+    /// isfinished stays true until the next Start.
+    /// </summary>
+    private void OnTriggerEnter(Collider col)
+    {
+        if (((col.gameObject.tag == "Frontwheel") && !Motorcycle_Controller.crash))
+        {
+            print("TriggerChecking");
+            isfinished = true;
+            GameObject.Find("Controls").transform.position = new Vector3(10f, 0f, 0f);
+            base.StartCoroutine(this.waitforblast());
+            // Needs an object named "Leveltarget", which is looked up once in Start.
+            this.Targetobject.SendMessage("Changeclip");
+            // Stoprecording runs at 2.6 s and lvlcomplete at 3 s. The waitforblast coroutine
+            // finishes at 0.5 + 0.75 + 3 = 4.25 s.
+            base.Invoke("lvlcomplete", 3f);
+            base.Invoke("Stoprecording", 2.6f);
+        }
+    }
+
+    private void Start()
+    {
+        this.Targetobject = GameObject.Find("Leveltarget");
+        isfinished = false;
+    }
+
+    private void Stoprecording()
+    {
+    }
+
+    private void checklevelcomplete()
+    {
+        // Level 13 leads to the win scene; every other level leads to the level complete scene.
+        if (Menu.Levelnumber != 13)
+        {
+            Application.LoadLevel("NewLevelComplete");
+        }
+        else
+        {
+            Application.LoadLevel("Gamewin");
+        }
+    }
+
+    private void lvlcomplete()
+    {
+        print(Menu.Isdialymode + " finish blast is dailymode");
+        // Only the editor and user-level scenes act here. Other scenes finish through
+        // waitforblast.
+        if (Application.loadedLevelName == "LevelEditor")
+        {
+            BodyTriggerCs.mee.Levelcomplete();
+        }
+        if (Application.loadedLevelName == "LEVEL_USERS")
+        {
+            if (Menu.Isdialymode)
+            {
+                BodyTriggerCs.mee.Dailymodecompleted();
+            }
+            else
+            {
+                BodyTriggerCs.mee.Downloadedlevel();
+            }
+        }
+    }
+
+    private IEnumerator waitforblast()
+    {
+        yield return new WaitForSeconds(0.5f);
+        // Iterating a Transform visits its direct children. Each child spawns one fireworks
+        // effect, which is destroyed after 2 s.
+        foreach (Transform mm in blastobj)
+        {
+            GameObject gameObject = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("FireworksEffect") as GameObject, mm.transform.position, mm.transform.rotation);
+            UnityEngine.Object.Destroy(gameObject, 2f);
+        }
+        yield return new WaitForSeconds(0.75f);
+        foreach (Transform nn in blastobj2)
+        {
+            GameObject gameObject = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("FireworksEffect") as GameObject, nn.transform.position, nn.transform.rotation);
+            UnityEngine.Object.Destroy(gameObject, 2f);
+        }
+        yield return new WaitForSeconds(3f);
+        // Editor and user-level scenes are completed by lvlcomplete instead.
+        if (Application.loadedLevelName != "LEVEL_USERS" && Application.loadedLevelName != "LevelEditor")
+        {
+            this.checklevelcomplete();
+        }
+    }
+}
