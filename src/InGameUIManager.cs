@@ -12,6 +12,7 @@ public class InGameUIManager : MonoBehaviour
     public LevelFailPage _levelfailpage;
     public LoadingPage _loadingpage;
     public PausePage _pausepage;
+    public ResumePage _resumepage;
     public static bool isFromIngame;
     void Start()
     {
@@ -41,6 +42,11 @@ public class InGameUIManager : MonoBehaviour
     public void ShowPausepage()
     {
         _pausepage.Open();
+    }
+    public void ShowResumePage()
+    {
+        GameController.IsresumePage = true;
+        _resumepage.Open();
     }
 
 }

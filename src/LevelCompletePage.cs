@@ -35,7 +35,7 @@ public class LevelCompletePage : MonoBehaviour
     public void Next()
     {
         Close();
-        GameController.Instance.ShowLoadingPage();
+        InGameUIManager.Obj.ShowLoadingPage();
         SceneManager.LoadScene("Menu");
     }
     public void MoreGames()

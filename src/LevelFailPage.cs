@@ -37,7 +37,7 @@ public class LevelFailPage : MonoBehaviour
     }
     public void Next()
     {
-        GameController.Instance.ShowLoadingPage();
+        InGameUIManager.Obj.ShowLoadingPage();
         Close();
         SceneManager.LoadScene("Menu");
     }

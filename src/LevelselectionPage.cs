@@ -96,7 +96,13 @@ public class LevelselectionPage : MonoBehaviour
     public void UnlockAllLevels()
     {
         Debug.Log("Unlock all here....");
-        AdManager.instance.BuyItem(2, true, null);
+        AdManager.instance.BuyItem(2, true, delegate (bool paid)
+        {
+            if (paid)
+            {
+                UNLOCK_ALL_LEVELS();
+            }
+        });
     }
     public static void UNLOCK_ALL_LEVELS()
     {

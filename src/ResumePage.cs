@@ -63,7 +63,7 @@ public class ResumePage : MonoBehaviour {
         {
             CancelInvoke("StartCountDown");
             Close();
-            GameController.Instance.ShowLevelFialPage();
+            InGameUIManager.Obj.ShowLevelFailPage();
         }
     }
 
@@ -84,7 +84,7 @@ public class ResumePage : MonoBehaviour {
                 {
                     CancelInvoke("StartCountDown");
                     Close();
-                    GameController.Instance.ShowLevelFialPage();
+                    InGameUIManager.Obj.ShowLevelFailPage();
                 }
             });
         }

@@ -114,6 +114,10 @@ public class SliderControlVertical : MonoBehaviour
 	}
 
 	public	void	checkDataReadyForTiles(){
+		List<LVO> levels=LevelServer.LevelsFrom(NUM);
+		for(int i=0;i<levels.Count;i++){
+			CreatedLevelsData(levels[i],NUM+i);
+		}
 	}
 
 	public void createTiles(int num)
@@ -122,6 +126,7 @@ public class SliderControlVertical : MonoBehaviour
 		print("createTiles.. "+num);
 		clearTiles();
 		Create();
+		checkDataReadyForTiles();
 	}
 
 	void Create()

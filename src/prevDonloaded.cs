@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class prevDonloaded : MonoBehaviour
+{
+    public string levelName;
+    public Image myLvlGui;
+}
