@@ -104,7 +104,7 @@ public class iTween : MonoBehaviour
         }
         float duration = Number("time", 1f);
         float part = duration <= 0f || elapsed >= duration ? 1f : elapsed / duration;
-        Write(from + (to - from) * part);
+        Write(part < 1f ? from + (to - from) * part : to);
         if (part < 1f)
             return;
         running.Remove(this);

@@ -29,7 +29,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0f)
         {
-            Host.doomed.Add((obj, Host.time + t));
+            if (obj)
+                Host.doomed.Add((obj, Host.time + t));
         }
 
         public static void DontDestroyOnLoad(Object target)
