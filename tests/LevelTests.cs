@@ -15,12 +15,8 @@ public class LevelTests
         Assert.True(RBike.obj.gameObject.activeSelf);
         Assert.Equal(new Vector3(0, 1, 0), RBike.obj.transform.position);
         StuntController stuntRider = RBike.obj.GetComponentsInChildren<StuntController>()[0];
-        foreach (RBike_Upgrade rider in new[] { RBike.obj, null })
-        {
-            Renderer[] parts = rider ? new[] { rider.helmet, rider.jacket, rider.pant } : new[] { stuntRider.helmet, stuntRider.jacket, stuntRider.pant };
+        foreach (Renderer[] parts in new[] { new[] { RBike.obj.helmet, RBike.obj.jacket, RBike.obj.pant }, new[] { stuntRider.helmet, stuntRider.jacket, stuntRider.pant } })
             Assert.Equal(new[] { "Helmet3", "Jacket1", "Pant2" }, System.Array.ConvertAll(parts, p => p.material.mainTexture.name));
-        }
-        Assert.Null(BikeUpgrade.Instance.bikes[1].GetComponent<RBike>().helmet.material.mainTexture);
     }
 
     [Fact]

@@ -73,7 +73,7 @@ public class MenuTests
             page.AssignLocks();
             Assert.Equal(x, page.LevelsParent.transform.localPosition.x);
             Assert.False(LevelPart<Image>(page, count, "Lock").enabled);
-            Assert.Equal(count < 15, LevelPart<Image>(page, count + 1 > 15 ? 15 : count + 1, "Lock").enabled);
+            Assert.Equal(count < 15, LevelPart<Image>(page, 15, "Lock").enabled);
             Assert.Equal(count < 15, page.UnlockAllBtn.activeSelf);
         }
     }

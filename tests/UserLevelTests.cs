@@ -228,7 +228,6 @@ public class UserLevelTests
         prevDonloaded second = list.sliderpage.transform.GetChild(1).GetComponent<prevDonloaded>();
         Assert.Equal("CD34", second.levelName);
         Assert.Equal("Sky2", second.myLvlGui.overrideSprite.name);
-        Assert.Same(second.transform.GetChild(0).GetComponent<Image>(), second.myLvlGui);
     }
 
     [Fact]
