@@ -184,9 +184,14 @@ public class BikeUpgrade : MonoBehaviour
         if (!Menu_BikeMaster.IsMultiPlayer)
             return;
 
-        // The map pointers travel along x by each bike's share of the distance to the finish.
-        PointerSelf.transform.localPosition = PointerInitialPosition + new Vector3(PointerToTravel * Mathf.Abs(Bike.transform.position.x - StartPosition.x) / distance, 0, 0);
-        PointerOpponent.transform.localPosition = PointerInitialPosition + new Vector3(PointerToTravel * Mathf.Abs(RBikeOpponent.Instance.transform.position.x - StartPosition.x) / distance, 0, 0);
+        PointerSelf.transform.localPosition = MapPointerPosition(Bike);
+        PointerOpponent.transform.localPosition = MapPointerPosition(RBikeOpponent.Instance.gameObject);
+    }
+
+    // A map pointer travels along x by its bike's share of the distance to the finish.
+    Vector3 MapPointerPosition(GameObject bike)
+    {
+        return PointerInitialPosition + new Vector3(PointerToTravel * Mathf.Abs(bike.transform.position.x - StartPosition.x) / distance, 0, 0);
     }
 
     public void ShowStuntIcon()
