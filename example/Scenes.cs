@@ -34,10 +34,11 @@ public static class Scenes
         return assets;
     }
 
-    static T Dress<T>(T rider) where T : Component
+    static T Dress<T>(T rider) where T : RBike_Upgrade
     {
-        foreach (string part in new[] { "helmet", "jacket", "pant" })
-            typeof(T).GetField(part).SetValue(rider, Add<Renderer>(part, rider.transform));
+        rider.helmet = Add<Renderer>("helmet", rider.transform);
+        rider.jacket = Add<Renderer>("jacket", rider.transform);
+        rider.pant = Add<Renderer>("pant", rider.transform);
         return rider;
     }
 

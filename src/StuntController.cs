@@ -3,31 +3,27 @@ using UnityEngine;
 /// <summary>
 /// The stunt rider; it is dressed like the rider.
 /// </summary>
-public class StuntController : MonoBehaviour
+public class StuntController : RBike_Upgrade
 {
     static StuntController Instance;
-
-    public Renderer helmet;
-    public Renderer jacket;
-    public Renderer pant;
 
     void Awake()
     {
         Instance = this;
     }
 
-    public static void SetHelmetTexture(Texture tex)
+    public new static void SetHelmetTexture(Texture tex)
     {
-        Instance.helmet.material.mainTexture = tex;
+        ((RBike_Upgrade)Instance).SetHelmetTexture(tex);
     }
 
-    public static void SetCharJacketTexture(Texture tex)
+    public new static void SetCharJacketTexture(Texture tex)
     {
-        Instance.jacket.material.mainTexture = tex;
+        ((RBike_Upgrade)Instance).SetCharJacketTexture(tex);
     }
 
-    public static void SetCharPantTexture(Texture tex)
+    public new static void SetCharPantTexture(Texture tex)
     {
-        Instance.pant.material.mainTexture = tex;
+        ((RBike_Upgrade)Instance).SetCharPantTexture(tex);
     }
 }
