@@ -33,6 +33,7 @@ public class iTween : MonoBehaviour
     // A new tween stops the running one of the same kind on that target.
     static void Launch(GameObject target, string kind, Hashtable args, bool fromGiven)
     {
+        running.RemoveAll(t => !t);
         foreach (iTween old in running.FindAll(t => t.gameObject == target && t.kind == kind))
         {
             running.Remove(old);
@@ -66,29 +67,27 @@ public class iTween : MonoBehaviour
 
     Vector3 Read()
     {
-        Renderer r = GetComponent<Renderer>();
         switch (kind)
         {
             case "scale": return transform.localScale;
             case "position": return transform.position;
             case "rotation": return transform.localRotation.eulerAngles;
-            default: return new Vector3(r ? r.material.color.a : 1f, 0f, 0f);
         }
+        Renderer r = GetComponent<Renderer>();
+        return new Vector3(r ? r.material.color.a : 1f, 0f, 0f);
     }
 
     void Write(Vector3 value)
     {
-        Renderer r = GetComponent<Renderer>();
         switch (kind)
         {
-            case "scale": transform.localScale = value; break;
-            case "position": transform.position = value; break;
-            case "rotation": transform.localRotation = Quaternion.Euler(value); break;
-            default:
-                if (r)
-                    r.material.color = new Color(r.material.color.r, r.material.color.g, r.material.color.b, value.x);
-                break;
+            case "scale": transform.localScale = value; return;
+            case "position": transform.position = value; return;
+            case "rotation": transform.localRotation = Quaternion.Euler(value); return;
         }
+        Renderer r = GetComponent<Renderer>();
+        if (r)
+            r.material.color = new Color(r.material.color.r, r.material.color.g, r.material.color.b, value.x);
     }
 
     void Update()
