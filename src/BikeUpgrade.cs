@@ -78,7 +78,8 @@ public class BikeUpgrade : MonoBehaviour
             {
                 loading.Instance.HandleActive(false);
             }
-            InvokeRepeating("ShowStart", 0f, 1f);
+            if (Menu_BikeMaster.Is_Ai)
+                InvokeRepeating("ShowStart", 0f, 1f);
             
         }
       

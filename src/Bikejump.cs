@@ -14,7 +14,7 @@ bool isjump;
 		void Update () {
 
 		// For three seconds after a collision, the object hit gets an upward push every frame.
-		if(isjump)
+		if(isjump && obj.GetComponent<Rigidbody>())
 		{
 		obj.GetComponent<Rigidbody>().AddForce(Vector3.up*2000);
 }
@@ -27,6 +27,7 @@ void OnCollisionEnter(Collision col)
 {
 print ("force");
 obj = col.gameObject;
+		StopAllCoroutines();
 		StartCoroutine(waitforforce());
 }
 

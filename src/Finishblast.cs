@@ -11,12 +11,12 @@ public class Finishblast : MonoBehaviour
     private GameObject Targetobject;
 
     /// <summary>
-    /// Only the front wheel can finish the level, and only if there has been no crash. After that,
+    /// Only the front wheel can finish the level, only if there has been no crash, and only once:
     /// isfinished stays true until the next Start.
     /// </summary>
     private void OnTriggerEnter(Collider col)
     {
-        if (((col.gameObject.tag == "Frontwheel") && !Motorcycle_Controller.crash))
+        if (((col.gameObject.tag == "Frontwheel") && !Motorcycle_Controller.crash && !isfinished))
         {
             print("TriggerChecking");
             isfinished = true;

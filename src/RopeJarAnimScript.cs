@@ -15,7 +15,7 @@ public class RopeJarAnimScript : MonoBehaviour {
 		if	(!ismoveto){
 			iTween.RotateTo(transform.gameObject,iTween.Hash(axis,-80,"time",time,"easeType","easeInOutQuad","OnComplete","onComp1"));
 		}else{
-			iTween.MoveTo(transform.gameObject,iTween.Hash(moveaxis,movefrom,"time",movetime,"easeType","easeInOutQuad","OnComplete","onComp3"));
+			iTween.MoveTo(transform.gameObject,iTween.Hash(moveaxis,movefrom,"time",movetime,"easeType","easeInOutQuad","OnComplete","onComp4"));
 		}
 	}
 

@@ -80,7 +80,7 @@ public class SliderControlVertical : MonoBehaviour
 		}else if(EditorLevelsUnlocked<=150){
 			totalButtons=151;
 		}else if(EditorLevelsUnlocked<=200){
-			totalButtons=251;
+			totalButtons=201;
 		}else if(EditorLevelsUnlocked<=300){
 			totalButtons=301;
 		}else if(EditorLevelsUnlocked<=400){
@@ -244,7 +244,7 @@ public class SliderControlVertical : MonoBehaviour
 			levelboardopened=true;
 			levelBoard.transform.GetChild(4).GetComponent<Text>().text="Level "+aa;
 			currentlevel_editor=aa;
-			if(levelsloaded){
+			if(levelsloaded&&aa<=levelsCode.Count){
 				Debug.Log(aa+" , "+butn.name+", "+levelsCode[aa-1]);
 				levelBoard.transform.GetChild(1).GetComponent<Text>().text=string.Empty+levelsCode[aa-1];
 				levelBoard.transform.GetChild(2).GetComponent<Text>().text=string.Empty+CreatedPlayerName[aa-1];
@@ -327,6 +327,7 @@ public class SliderControlVertical : MonoBehaviour
 			for(int i=0;i<totalButtons;i++)
 			{
 				allBtns[1].interactable=false;
+				Destroy(iconArray[i]);
 				iconArray[i] = Instantiate(refObj) as GameObject;
 				iconArray[i].SetActive(true);
 

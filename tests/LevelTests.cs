@@ -58,6 +58,18 @@ public class LevelTests
         Assert.Equal(new Vector3(50, 1, 0), RBike.obj.SafePointPos_MultiPlayer);
         Assert.Equal(new Vector3(50, 1, -.03364044f), RBikeOpponent.Instance.Safepoint_op);
         Assert.Equal(Vector3.zero, GameController.savepoint);
+
+        Menu_BikeMaster.Is_Ai = false;
+        Host.Load("Race");
+        race = BikeUpgrade.Instance;
+        Host.Run(2f);
+        Assert.StartsWith("WAITING", race.StartText.text);
+        race.StartGame();
+        foreach (string shown in new[] { "1", "2", "3", "Go" })
+        {
+            Host.Run(1f);
+            Assert.Equal(shown, race.StartText.text);
+        }
     }
 
     [Fact]

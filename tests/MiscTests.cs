@@ -56,6 +56,9 @@ public class MiscTests
         Host.Run(0.1f);
         Assert.Equal(10000f, bike.force.y);
 
+        bike.gameObject.SendMessage("OnCollisionEnter", new Collision(Scenes.Make("Ground")));
+        Host.Run(0.1f);
+        Assert.DoesNotContain(Host.Logged, line => line.StartsWith("Error: "));
         bike.gameObject.SendMessage("OnCollisionEnter", new Collision(rock.gameObject));
         Host.Run(1f);
         Assert.True(rock.force.y > 0f);

@@ -152,6 +152,8 @@ public class UserLevelTests
         browser.ShowLevelsList(1);
         Assert.Equal("New user created levels", browser.headTxt.text);
         Assert.Equal(101, browser.newusersliderPage.transform.childCount);
+        browser.OpenLevel(GameObject.Find("Level1"));
+        Assert.Equal("Data not available...pls check the internet...", browser.dataErrorText.text);
         browser.ShowLevelsList(0);
         Assert.Equal("Top user created levels", browser.headTxt.text);
         Assert.Equal("3", GameObject.Find("Button2").GetComponent<Tile>().srNoTxt.text);

@@ -221,6 +221,11 @@ namespace UnityEngine
             Host.Advance(r);
         }
 
+        public void StopAllCoroutines()
+        {
+            Host.routines.RemoveAll(r => r.owner == this);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
