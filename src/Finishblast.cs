@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -16,24 +15,24 @@ public class Finishblast : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter(Collider col)
     {
-        if (((col.gameObject.tag == "Frontwheel") && !Motorcycle_Controller.crash && !isfinished))
+        if (col.gameObject.tag == "Frontwheel" && !Motorcycle_Controller.crash && !isfinished)
         {
             print("TriggerChecking");
             isfinished = true;
             GameObject.Find("Controls").transform.position = new Vector3(10f, 0f, 0f);
-            base.StartCoroutine(this.waitforblast());
+            StartCoroutine(waitforblast());
             // Needs an object named "Leveltarget", which is looked up once in Start.
-            this.Targetobject.SendMessage("Changeclip");
+            Targetobject.SendMessage("Changeclip");
             // Stoprecording runs at 2.6 s and lvlcomplete at 3 s. The waitforblast coroutine
             // finishes at 0.5 + 0.75 + 3 = 4.25 s.
-            base.Invoke("lvlcomplete", 3f);
-            base.Invoke("Stoprecording", 2.6f);
+            Invoke("lvlcomplete", 3f);
+            Invoke("Stoprecording", 2.6f);
         }
     }
 
     private void Start()
     {
-        this.Targetobject = GameObject.Find("Leveltarget");
+        Targetobject = GameObject.Find("Leveltarget");
         isfinished = false;
     }
 
@@ -81,22 +80,22 @@ public class Finishblast : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         // Iterating a Transform visits its direct children. Each child spawns one fireworks
         // effect, which is destroyed after 2 s.
-        foreach (Transform mm in blastobj)
+        foreach (Transform point in blastobj)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("FireworksEffect") as GameObject, mm.transform.position, mm.transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 2f);
+            GameObject fireworks = Instantiate(Resources.Load("FireworksEffect") as GameObject, point.position, point.rotation);
+            Destroy(fireworks, 2f);
         }
         yield return new WaitForSeconds(0.75f);
-        foreach (Transform nn in blastobj2)
+        foreach (Transform point in blastobj2)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("FireworksEffect") as GameObject, nn.transform.position, nn.transform.rotation);
-            UnityEngine.Object.Destroy(gameObject, 2f);
+            GameObject fireworks = Instantiate(Resources.Load("FireworksEffect") as GameObject, point.position, point.rotation);
+            Destroy(fireworks, 2f);
         }
         yield return new WaitForSeconds(3f);
         // Editor and user-level scenes are completed by lvlcomplete instead.
         if (Application.loadedLevelName != "LEVEL_USERS" && Application.loadedLevelName != "LevelEditor")
         {
-            this.checklevelcomplete();
+            checklevelcomplete();
         }
     }
 }
