@@ -25,7 +25,7 @@ public class BikeTrigger : MonoBehaviour {
                 boom.transform.position = transform.parent.position;
                 // Removing the parent also removes this trigger, so the explosion position is read
                 // from the parent first.
-                Destroy(gameObject.transform.parent.gameObject);
+                Destroy(transform.parent.gameObject);
                 if (SoundManager.obj )
                     SoundManager.obj.PlaySource2Clip(7, 0f);
             }
@@ -82,7 +82,7 @@ public class BikeTrigger : MonoBehaviour {
                 {
                     
                     // Destroy takes effect at the end of the frame, so the star is still counted.
-                    Destroy(gameObject.transform.parent.gameObject);
+                    Destroy(transform.parent.gameObject);
                     GameController.starsCollected++;
                 }
             }

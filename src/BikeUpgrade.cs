@@ -114,7 +114,7 @@ public class BikeUpgrade : MonoBehaviour
 
     void ShowBike()
     {
-        Bike = Instantiate(bikes[current_bike - 1]) as GameObject;
+        Bike = Instantiate(bikes[current_bike - 1]);
         Bike.transform.position = gameObject.transform.position;
         Bike.SetActive(true);
         StunctCharTexture();

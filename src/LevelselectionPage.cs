@@ -133,7 +133,7 @@ public class LevelselectionPage : MonoBehaviour
         {
             for (int j = 0; j < LevelsParent.transform.GetChild(i).childCount; j++)
             {
-                LevelnumberObj = LevelsParent.transform.GetChild(i).gameObject.transform.GetChild(j).gameObject;
+                LevelnumberObj = LevelsParent.transform.GetChild(i).GetChild(j).gameObject;
 
                 if (LevelnumberObj.name == "Text")
                 {

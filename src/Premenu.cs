@@ -8,7 +8,7 @@ public class Premenu : MonoBehaviour {
 	void Start () {
 		GetComponent<AudioSource>().Play();
 		Screen.sleepTimeout	=	SleepTimeout.NeverSleep;
-		iTween.FadeTo(GameObject.Find("Title").gameObject,iTween.Hash("alpha",1,"time",0.5,"delay",1.5,"easetype","easeInExpo"));
+		iTween.FadeTo(GameObject.Find("Title"),iTween.Hash("alpha",1,"time",0.5,"delay",1.5,"easetype","easeInExpo"));
 		Invoke("Menu",4f);
 	}
 

@@ -52,7 +52,7 @@ public class SliderControlHorizontal : MonoBehaviour {
 		levelsDownloaded = true;
 		for(int i=0;i<totalButtons;i++){
 			
-			iconArray[i]=Instantiate(refObj) as GameObject;
+			iconArray[i]=Instantiate(refObj);
 			iconArray[i].SetActive(true);
 			iconArray[i].transform.parent = sliderpage.transform;
 			

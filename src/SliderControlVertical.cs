@@ -136,7 +136,7 @@ public class SliderControlVertical : MonoBehaviour
 		{
 			for(int i=0;i<totalButtons-1;i++)
 			{
-				iconArray[i] = Instantiate(refObj) as GameObject;
+				iconArray[i] = Instantiate(refObj);
 				iconArray[i].SetActive(true);
 				iconArray[i].transform.position = new Vector3 (0.3f, (2f+i*yDeff), 0.1f);
 				iconArray[i].transform.parent = sliderpage.transform;
@@ -160,7 +160,7 @@ public class SliderControlVertical : MonoBehaviour
 		refObj.transform.parent.parent.gameObject.SetActive(false);
 		for(int i=0;i<totalButtons;i++)
 		{
-			levelsArray[i] = Instantiate(levelObj) as GameObject;
+			levelsArray[i] = Instantiate(levelObj);
 			levelsArray[i].SetActive(true);
 			levelsArray[i].name = "Level"+(i+1);
 			levelsArray[i].transform.GetChild(0).name = "Level"+(i+1);
@@ -176,9 +176,9 @@ public class SliderControlVertical : MonoBehaviour
 				levelsArray[i].transform.GetChild(1).gameObject.SetActive(false);
 			}
 			if(i%2==1){
-				levelsArray[i].transform.GetChild(0).gameObject.transform.localPosition += new Vector3(0,-40,0);
-				levelsArray[i].transform.GetChild(1).gameObject.transform.localPosition += new Vector3(0,-40,0);
-				levelsArray[i].transform.GetChild(2).gameObject.transform.localPosition += new Vector3(0,-40,0);
+				levelsArray[i].transform.GetChild(0).localPosition += new Vector3(0,-40,0);
+				levelsArray[i].transform.GetChild(1).localPosition += new Vector3(0,-40,0);
+				levelsArray[i].transform.GetChild(2).localPosition += new Vector3(0,-40,0);
 			}
 		}
 		Invoke("SetScrolValToZero",0.5f);
@@ -328,7 +328,7 @@ public class SliderControlVertical : MonoBehaviour
 			{
 				allBtns[1].interactable=false;
 				Destroy(iconArray[i]);
-				iconArray[i] = Instantiate(refObj) as GameObject;
+				iconArray[i] = Instantiate(refObj);
 				iconArray[i].SetActive(true);
 
 				iconArray[i].transform.SetParent(newusersliderPage.transform);

@@ -54,7 +54,7 @@ public class SlidercreatelvlControlHorizontal : MonoBehaviour {
 		levelsCreated = true;
 		for(int i=0;i<totalButtons;i++){
 			
-			iconArray[i]=Instantiate(refObj) as GameObject;
+			iconArray[i]=Instantiate(refObj);
 			iconArray[i].transform.parent = sliderpager.transform;
 			iconArray[i].name="Button"+i;
 			

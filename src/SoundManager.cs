@@ -118,7 +118,7 @@ public class SoundManager : MonoBehaviour {
 		{
 		MUSICSOURCE[0].clip = bg_music_clip[0];
 		MUSICSOURCE[0].loop = sloop;
-		MUSICSOURCE [0].GetComponent<AudioSource> ().PlayDelayed (_delay);//loop = true,delay 0
+		MUSICSOURCE [0].PlayDelayed (_delay);//loop = true,delay 0
 
 		}
 	}
@@ -128,7 +128,7 @@ public class SoundManager : MonoBehaviour {
 		{
 		MUSICSOURCE[1].clip = bg_music_clip[1];
 		MUSICSOURCE[1].loop = sloop;
-		MUSICSOURCE [1].GetComponent<AudioSource> ().PlayDelayed (_delay);
+		MUSICSOURCE [1].PlayDelayed (_delay);
 		
 		}
 	}
