@@ -5,7 +5,6 @@ public class BikeTrigger : MonoBehaviour {
     //Trigger Type to identiy if a Trigger is a save point or star
     public enum triggerType{ isSavePoint, isStar};
     public triggerType Type;
-    Component aaaC;
     public Renderer savePointLight;
     public Light savePointLight2;
 
@@ -62,7 +61,7 @@ public class BikeTrigger : MonoBehaviour {
                     }
                     // The sound plays only on the first pass. savePointLight2 turns green below,
                     // and a green light skips this block later.
-                    if ((savePointLight != null) && (savePointLight != null && savePointLight2 != null)
+                    if ((savePointLight != null && savePointLight2 != null)
                         && (savePointLight2.color != Color.green))
                     {
                         savePointLight.material.color = Color.white;

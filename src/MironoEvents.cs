@@ -4,17 +4,17 @@ using UnityEngine;
 public class MironoCustomEvent : MonoBehaviour {
 
 	#region EVENT INIT DECLARATION
-	public delegate void CustomEvent(GameObject  gm);
+	public delegate void CustomEvent(GameObject  movingObject);
 	public static event CustomEvent onSomeBodyMoving;
 	#endregion
 
-	public static void tellIamMoving(GameObject gmm)
+	public static void tellIamMoving(GameObject movingObject)
 	{
 		// Raising an event with no subscribers would throw, so it is raised only when a listener
 		// exists.
 		if (onSomeBodyMoving != null) 
 		{
-			onSomeBodyMoving(gmm);
+			onSomeBodyMoving(movingObject);
 
 		}
 	}

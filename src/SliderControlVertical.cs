@@ -54,7 +54,7 @@ public class SliderControlVertical : MonoBehaviour
 	int dummylevelnum =0;
 	int SerialNum=0;
 	int dummyserialnum;
-	int levlnumberr;
+	int levelnumber;
 	public static 	int 				EditorLevelsUnlocked		=	1;
 	public GameObject levelBoard;
 
@@ -201,30 +201,30 @@ public class SliderControlVertical : MonoBehaviour
 		for(int i=0;i<totalButtons;i++)
 		{
 			levelsArray[i].SetActive(true);
-			levlnumberr=(50*(dummyserialnum-1)+(i+1));
-			levelsArray[i].name = "Level"+levlnumberr;
+			levelnumber=(50*(dummyserialnum-1)+(i+1));
+			levelsArray[i].name = "Level"+levelnumber;
 			levelsArray[i].transform.GetChild(0).name = "Level"+(i+1);
 			levelsArray[i].transform.SetParent(sliderpage.transform);
-			levelsArray[i].transform.GetChild(0).GetComponent<Text>().text=levlnumberr+string.Empty;
+			levelsArray[i].transform.GetChild(0).GetComponent<Text>().text=levelnumber+string.Empty;
 			levelsArray[i].transform.localScale = Vector3.one;
 			levelsArray[i].transform.localRotation = Quaternion.identity;
 			dataErrorText.text=string.Empty;
-			if(levlnumberr>EditorLevelsUnlocked){
+			if(levelnumber>EditorLevelsUnlocked){
 				levelsArray[i].GetComponent<Image>().color=new Color(1,1,1,0.2f);
 				levelsArray[i].GetComponent<Button>().interactable=false;
 			}
 			else{
-				Debug.Log(levlnumberr+" unlocked");
+				Debug.Log(levelnumber+" unlocked");
 				levelsArray[i].GetComponent<Image>().color=new Color(1,1,1,1);
 				levelsArray[i].GetComponent<Button>().interactable=true;
 			}
 		}
 	}
-	void CreatedLevelsData(LVO aa,int numm=-1){
-		Debug.Log(numm+" all levels data loaded "+aa.levelname);
-		levelsCode.Add(aa.levelname);
-		CreatedPlayerName.Add(aa.uname);
-		totalPlayes.Add(aa.played);
+	void CreatedLevelsData(LVO level,int number=-1){
+		Debug.Log(number+" all levels data loaded "+level.levelname);
+		levelsCode.Add(level.levelname);
+		CreatedPlayerName.Add(level.uname);
+		totalPlayes.Add(level.played);
 		levelsloaded=true;
 	}
 	void refreshpage(){
@@ -237,28 +237,28 @@ public class SliderControlVertical : MonoBehaviour
 
 	public void OpenLevel(GameObject butn)
 	{
-		int aa=int.Parse(butn.name.Substring(5, (butn.name.Length-5)));
-		if(aa<=EditorLevelsUnlocked){
+		int level=int.Parse(butn.name.Substring(5, (butn.name.Length-5)));
+		if(level<=EditorLevelsUnlocked){
 			levelBoard.SetActive(true);
-			Debug.Log(aa+" , "+butn.name);
+			Debug.Log(level+" , "+butn.name);
 			levelboardopened=true;
-			levelBoard.transform.GetChild(4).GetComponent<Text>().text="Level "+aa;
-			currentlevel_editor=aa;
-			if(levelsloaded&&aa<=levelsCode.Count){
-				Debug.Log(aa+" , "+butn.name+", "+levelsCode[aa-1]);
-				levelBoard.transform.GetChild(1).GetComponent<Text>().text=string.Empty+levelsCode[aa-1];
-				levelBoard.transform.GetChild(2).GetComponent<Text>().text=string.Empty+CreatedPlayerName[aa-1];
-				levelBoard.transform.GetChild(3).GetComponent<Text>().text="plays "+totalPlayes[aa-1];
-				currentlevel_editor=aa;
+			levelBoard.transform.GetChild(4).GetComponent<Text>().text="Level "+level;
+			currentlevel_editor=level;
+			if(levelsloaded&&level<=levelsCode.Count){
+				Debug.Log(level+" , "+butn.name+", "+levelsCode[level-1]);
+				levelBoard.transform.GetChild(1).GetComponent<Text>().text=string.Empty+levelsCode[level-1];
+				levelBoard.transform.GetChild(2).GetComponent<Text>().text=string.Empty+CreatedPlayerName[level-1];
+				levelBoard.transform.GetChild(3).GetComponent<Text>().text="plays "+totalPlayes[level-1];
+				currentlevel_editor=level;
 			}else{
 				if(loadingAnim.activeSelf==false)
 					dataErrorText.text="Data not available...pls check the internet...";
 			}
 		}
 	}
-	public void StartCreatedlevelGame(GameObject aa){
+	public void StartCreatedlevelGame(GameObject codeText){
 		if(levelsloaded){
-			LevelParser.mee.getLevelDataAt(aa.GetComponent<Text>().text,false);
+			LevelParser.mee.getLevelDataAt(codeText.GetComponent<Text>().text,false);
 		}
 	}
 
